@@ -1,10 +1,52 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows;
 
 namespace XamDataGridPerformance
 {
     public static partial class DataLoader
     {
+        /// <summary>
+        /// Cache of Row items; stays null until something assigns it.
+        /// </summary>
+        private static IList<Row> data = null;
+
         static ObservableCollection<Complex> _complexDataColl;
+
+        /// <summary>
+        /// Read from the shipped HistoricalData.csv (Date,Open,High,Low,Close,Volume) on first use
+        /// and the same list returned afterwards. Each row takes the next item of ComplexDataColl
+        /// in turn.
+        /// </summary>
+        public static IList<Row> HistoricalData
+        {
+            get
+            {
+                if (data == null)
+                {
+                    List<Row> rows = new List<Row>();
+                    using (StreamReader reader = new StreamReader(
+                        typeof(DataLoader).Assembly.GetManifestResourceStream("XamDataGridPerformance.HistoricalData.csv")))
+                    {
+                        reader.ReadLine();
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            string[] fields = line.Split(',');
+                            double[] v = fields.Skip(1).Select(f => double.Parse(f, CultureInfo.InvariantCulture)).ToArray();
+                            rows.Add(new Row(fields[0], v[0], v[1], v[2], v[3], v[4],
+                                ComplexDataColl[rows.Count % ComplexDataColl.Count]));
+                        }
+                    }
+                    data = rows;
+                }
+
+                return data;
+            }
+        }
 
         /// <summary>
         /// Built on first read and the same instance returned afterwards, so every bound grid

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using Infragistics.Windows.DataPresenter.Events;
 
 namespace XamDataGridPerformance
 {
