@@ -331,6 +331,7 @@ namespace XamDataGridPerformance
                 if (!_displayName.Equals(value))
                 {
                     _displayName = value;
+                    RaisePropertyChanged("DisplayName");
                 }
             }
         }
