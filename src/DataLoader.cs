@@ -3,14 +3,13 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Windows;
 
 namespace XamDataGridPerformance
 {
-    public static partial class DataLoader
+    public static class DataLoader
     {
         /// <summary>
-        /// Cache of Row items; stays null until something assigns it.
+        /// Cache of Row items; stays null until HistoricalData is first read.
         /// </summary>
         private static IList<Row> data = null;
 
